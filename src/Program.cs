@@ -25,8 +25,16 @@ namespace ConsoleApp1
             }
             else if (comando == "detalle")
             {
-                foreach (DataRow fila in new data().get_invoices_detail(args[1]).Rows)
-                    Console.WriteLine(string.Join("\t", fila.ItemArray));
+                try
+                {
+                    foreach (DataRow fila in new data().get_invoices_detail(args[1]).Rows)
+                        Console.WriteLine(string.Join("\t", fila.ItemArray));
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("error: " + ex.Message);
+                    Environment.ExitCode = 1;
+                }
             }
             else if (comando == "secuencia" && args.Length > 2 && (tipo == "factura" || tipo == "notacredito" || tipo == "notadebito"))
             {

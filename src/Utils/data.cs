@@ -30,7 +30,7 @@ namespace ConsoleApp1.Utils
                     cnnFac.Close();
                 };
             }
-            catch (Exception ) { }
+            catch (Exception ) { throw; }
             return dt;
         }
 

@@ -26,9 +26,11 @@ namespace ConsoleApp1.Tests
         public void Dispose()
         {
             proceso.Kill();
+            proceso.WaitForExit();
         }
     }
 
+    [Collection("Programa")]
     public class BaseDeDatosTests : IClassFixture<SustitutoSqlServer>
     {
         static readonly string NL = Environment.NewLine;

@@ -6,6 +6,8 @@ using Xunit;
 
 namespace ConsoleApp1.Tests
 {
+    // One collection with BaseDeDatosTests, so that these run while no database listens.
+    [Collection("Programa")]
     public class ProgramaTests
     {
         static readonly DateTime fechaZ = new DateTime(2026, 12, 10, 18, 30, 15);
@@ -69,6 +71,12 @@ namespace ConsoleApp1.Tests
         {
             Assert.StartsWith("uso: ", Programa.Ejecutar(Path.GetTempPath(), "imprimir", "x.bin"));
             Assert.StartsWith("uso: ", Programa.Ejecutar(Path.GetTempPath(), "secuencia", "F-0001", "x.bin", "recibo"));
+        }
+
+        [Fact]
+        public void Detalle_SinBaseDeDatos_ImprimeElErrorYNoUnaFacturaVacia()
+        {
+            Assert.StartsWith("error: ", Programa.Ejecutar(Path.GetTempPath(), "detalle", "F-0001"));
         }
 
         [Fact]
