@@ -24,7 +24,7 @@ namespace ConsoleApp1
             OpenDocNumeroFacturaReferencia = value32;
             index += 4;
             value32 = System.BitConverter.ToUInt32(buf, index + offset);
-            OpenDocFechaFacturaReferencia = RenlalorUtiles.TacoFechaConvert(value32);
+            OpenDocFechaFacturaReferencia = TacoUtiles.TacoFechaConvert(value32);
             index += 4;
             System.Array.Copy(buf, index + offset, OpenDocSerialFiscalReferencia, 0, OpenDocSerialFiscalReferencia.Length);
             string TempSFRF = Encoding.ASCII.GetString(OpenDocSerialFiscalReferencia);
@@ -32,7 +32,7 @@ namespace ConsoleApp1
             value32 = System.BitConverter.ToUInt16(buf, index + offset);
             index += 2;
             value32 = System.BitConverter.ToUInt32(buf, index + offset);
-            OpenDocFechaDocuemento = RenlalorUtiles.TacoFechaConvert(value32);
+            OpenDocFechaDocuemento = TacoUtiles.TacoFechaConvert(value32);
             index += 4;
             value32 = System.BitConverter.ToUInt32(buf, index + offset);
             OpenDocNumerodocumento = value32;
@@ -41,7 +41,7 @@ namespace ConsoleApp1
             DocVarsNumeroDocumento = value32;
             index += 4;
             value32 = System.BitConverter.ToUInt32(buf, index + offset);
-            DocVarsFechaDocumento = RenlalorUtiles.TacoFechaConvert(value32);
+            DocVarsFechaDocumento = TacoUtiles.TacoFechaConvert(value32);
             index += 4;
             value32 = System.BitConverter.ToUInt32(buf, index + offset);
             DocVarsNumeroItemsDocumento = value32;

@@ -200,7 +200,7 @@ namespace ConsoleApp1.Utils
       int i = 0;
 
       uintBuf = BitConverter.ToUInt32(buf,i);
-      FechaHoraUltimoZ = RenlalorUtiles.TacoFechaConvert(uintBuf);
+      FechaHoraUltimoZ = TacoUtiles.TacoFechaConvert(uintBuf);
       i += sizeof(int);
       uintBuf = BitConverter.ToUInt32(buf,i);
       NumeroUltimoZ = uintBuf;

@@ -93,7 +93,7 @@ namespace ConsoleApp1.Tests
         [Fact]
         public void FechaTaco_IdaYVuelta()
         {
-            Assert.Equal(fechaDoc, RenlalorUtiles.TacoFechaConvert(Utils.Utils.ToTacoDateTime(fechaDoc)));
+            Assert.Equal(fechaDoc, TacoUtiles.TacoFechaConvert(Utils.Utils.ToTacoDateTime(fechaDoc)));
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace ConsoleApp1.Utils
 {
-  class RenlalorUtiles
+  class TacoUtiles
   {
     static public DateTime TacoFechaConvert(uint secs)
     {
