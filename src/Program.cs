@@ -44,7 +44,7 @@ namespace ConsoleApp1
                     : tipo == "notadebito" ? contadores.LoadArrayNotaDebitoFinal(buf)
                     : contadores.LoadArrayFacturaFinal(buf);
                 int respuesta = 0;
-                new data().set_secuecnia_fiscal(args[1], secuencia, ref respuesta);
+                new data().set_secuencia_fiscal(args[1], secuencia, ref respuesta);
                 Utils.Utils.SecuenciaFactura(args[1] + " " + secuencia);
                 Console.WriteLine("respuesta=" + respuesta);
             }

@@ -34,7 +34,7 @@ namespace ConsoleApp1.Utils
             return dt;
         }
 
-        public int set_secuecnia_fiscal(string n_factura, int secuencia_fiscal, ref int respuesta)
+        public int set_secuencia_fiscal(string n_factura, int secuencia_fiscal, ref int respuesta)
         {
             try
             {
