@@ -27,7 +27,6 @@ namespace ConsoleApp1
             OpenDocFechaFacturaReferencia = TacoUtiles.TacoFechaConvert(value32);
             index += 4;
             System.Array.Copy(buf, index + offset, OpenDocSerialFiscalReferencia, 0, OpenDocSerialFiscalReferencia.Length);
-            string TempSFRF = Encoding.ASCII.GetString(OpenDocSerialFiscalReferencia);
             index += OpenDocSerialFiscalReferencia.Length;
             value32 = System.BitConverter.ToUInt16(buf, index + offset);
             index += 2;

@@ -84,7 +84,6 @@ namespace ConsoleApp1.Utils
     public int LoadArrayFacturaFinal(byte[] buf)
     {
       uint uintBuf = 0;
-      double dblBuf = 0.0;
       int i = 0;
 
       i += sizeof(int);
@@ -100,7 +99,6 @@ namespace ConsoleApp1.Utils
     public int LoadArrayNotaCreditoFinal(byte[] buf)
     {
       uint uintBuf = 0;
-      double dblBuf = 0.0;
       int i = 0;
 
       i += sizeof(int);
@@ -138,7 +136,6 @@ namespace ConsoleApp1.Utils
       i += sizeof(double);
 
       uintBuf = BitConverter.ToUInt32(buf,i);
-      uintBuf = BitConverter.ToUInt32(buf,i);
       int result = 0;
       int.TryParse(uintBuf.ToString(),out result);
       return result;
@@ -147,7 +144,6 @@ namespace ConsoleApp1.Utils
     public int LoadArrayNotaDebitoFinal(byte[] buf)
     {
       uint uintBuf = 0;
-      double dblBuf = 0.0;
       int i = 0;
 
       i += sizeof(int);
@@ -187,7 +183,6 @@ namespace ConsoleApp1.Utils
 
       uintBuf = BitConverter.ToUInt32(buf,i);
       NumeroNotasDB = uintBuf;
-      uintBuf = BitConverter.ToUInt32(buf,i);
       int result = 0;
       int.TryParse(uintBuf.ToString(),out result);
       return result;
