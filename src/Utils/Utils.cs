@@ -11,7 +11,7 @@ namespace ConsoleApp1.Utils
       DateTime baseDate = new DateTime(2000,1,2);
       DateTime NewDate = new DateTime();
 
-      uint secs = (uint)(NewDate.AddTicks(datetime.Ticks-baseDate.Ticks).Ticks / TimeSpan.TicksPerMillisecond / 1000L);
+      uint secs = (uint)(NewDate.AddTicks(datetime.Ticks-baseDate.Ticks).Ticks / TimeSpan.TicksPerSecond);
       return secs;
     }
     
